@@ -1,0 +1,5 @@
+public class MApplication
+{
+    public static bool pause = false;
+    public static bool fullMenu = false;
+}

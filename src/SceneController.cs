@@ -1,0 +1,6 @@
+public class SceneController
+{
+    public static readonly SceneController instance = new SceneController();
+
+    public PanelInteraction panelInteraction = new PanelInteraction();
+}

@@ -1,0 +1,6 @@
+public class SceneIsland
+{
+    public static readonly SceneIsland instance = new SceneIsland();
+
+    public string Region = string.Empty;
+}

@@ -1,0 +1,10 @@
+namespace Survival.Interface
+{
+    public enum ShopItemType
+    {
+        GOLD,
+        SAPPHIRE,
+        ITEM,
+        SPECIAL
+    }
+}

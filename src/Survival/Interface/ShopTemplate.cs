@@ -1,0 +1,13 @@
+namespace Survival.Interface
+{
+    public class ShopTemplate
+    {
+        public string name;
+        public string title;
+
+        public string GetNameNotLocalization()
+        {
+            return title;
+        }
+    }
+}

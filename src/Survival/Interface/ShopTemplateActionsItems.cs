@@ -1,0 +1,8 @@
+namespace Survival.Interface
+{
+    public class ShopTemplateActionsItems
+    {
+        public string name;
+        public int amount;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Survival.Interface
+{
+    public class ShopTemplateActionsMoney
+    {
+        public Currency currency;
+        public int amount;
+    }
+}

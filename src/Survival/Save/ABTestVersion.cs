@@ -1,0 +1,8 @@
+namespace Survival.Save
+{
+    public enum ABTestVersion
+    {
+        A,
+        B
+    }
+}

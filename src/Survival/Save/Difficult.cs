@@ -1,0 +1,9 @@
+namespace Survival.Save
+{
+    public enum Difficult
+    {
+        Easy,
+        Normal,
+        Hard
+    }
+}
