@@ -544,6 +544,7 @@ public class MyAnalytics
         Dictionary<string, string> eventValue = new Dictionary<string, string>();
         eventValue.Add("Action", eventAction);
         eventValue.Add("Label", eventLabel);
+        AppsFlyer.trackRichEvent(eventCategory, eventValue);
     }
 
     public static void AppsFlyerLogEvent(string eventCategory, string eventAction, string eventLabel, string eventSubLabel)
@@ -552,6 +553,7 @@ public class MyAnalytics
         eventValue.Add("Action", eventAction);
         eventValue.Add("Label", eventLabel);
         eventValue.Add("SubLabel", eventSubLabel);
+        AppsFlyer.trackRichEvent(eventCategory, eventValue);
     }
 
     public static void AppsFlyerLogPurchases(ProductMetadata product, string content_type, string content_id)
@@ -559,8 +561,9 @@ public class MyAnalytics
         Dictionary<string, string> eventValue = new Dictionary<string, string>();
         string price = ((float)(product.localizedPrice)).ToString();
         eventValue.Add("af_revenue", price);
-        eventValue.Add("af_content_type", "category_a");
-        eventValue.Add("af_content_id", "1234567");
+        eventValue.Add("af_content_type", content_type);
+        eventValue.Add("af_content_id", content_id);
         eventValue.Add("af_currency", product.isoCurrencyCode);
+        AppsFlyer.trackRichEvent("af_purchase", eventValue);
     }
 }
