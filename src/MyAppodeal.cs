@@ -197,13 +197,15 @@ public class MyAppodeal : IInterstitialAdListener, IRewardedVideoAdListener
 
 	public void onRewardedVideoShown()
     {
-        GameResume();
+        GamePause();
 
 		MyDebug.Log("Rewarded Video opened");
     }
     public void onRewardedVideoClosed(bool IsClosed)
     {
         MyDebug.Log("CLOSE REWARD");
+        if (!IsClosed)
+            GameResume();
     }
 
     public void onRewardedVideoFinished(int amount, string name)

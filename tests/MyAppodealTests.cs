@@ -92,6 +92,11 @@ public class MyAppodealTests : GameTest
         ShopTemplate offer = new ShopTemplate();
         OfferChecker.Instance.SelectedOffer.Value = offer;
         scheduler.AdvanceBy(TimeSpan.FromMinutes(5));
+        // the video pauses the game while it plays; one closed before its end resumes it
+        MyAppodeal.instance.onRewardedVideoShown();
+        Assert.That(MApplication.pause && AudioListener.pause, Is.True);
+        MyAppodeal.instance.onRewardedVideoClosed(false);
+        Assert.That(MApplication.pause || AudioListener.pause, Is.False);
 
         Assert.That(MyAppodeal.showRewardedVideo("Add_HP"), Is.True);
         RunFramesUntil(() => sliders.hp == sliders.maxHp);
