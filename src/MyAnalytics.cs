@@ -187,8 +187,7 @@ public class MyAnalytics
     //имя острова/номер зоны, имя зоны предыдущей();
     public static void PlayerMove(Vector3 playerPosition)
     {
-        int id = -1;
-        id = WorldRooms.instance.PositionCellId(playerPosition);
+        int id = WorldRooms.instance.PositionCellId(playerPosition);
 
         if (fromID == -1)
         {
