@@ -335,11 +335,11 @@ public class MyAnalytics
 
         LogEvent("Roulette", eventName, "Spin", count.ToString());
     }
-    public static void RouletteAwards(Currency currency, RouletteAwards crash)
+    public static void RouletteAwards(Currency currency, RouletteAwards awards)
     {
         string eventName = (currency == Currency.GOLD) ? "ROULETTE_GOLD_DROP" : "ROULETTE_CRYSTAL_DROP";
 
-        foreach (ShopTemplateActionsItems item in crash.items)
+        foreach (ShopTemplateActionsItems item in awards.items)
         {
             LogEvent("Roulette Drop", eventName, item.name, item.amount.ToString());
             CustomEventParams eventParams = new CustomEventParams();
@@ -347,7 +347,7 @@ public class MyAnalytics
             DevToDev.Analytics.CustomEvent(eventName, eventParams);
         }
 
-        foreach (ShopTemplateActionsMoney item in crash.moneys)
+        foreach (ShopTemplateActionsMoney item in awards.moneys)
         {
             LogEvent("Roulette Drop", eventName, item.currency.ToString(), item.amount.ToString());
             CustomEventParams eventParams = new CustomEventParams();
