@@ -201,10 +201,10 @@ public class MyAppodeal : IInterstitialAdListener, IRewardedVideoAdListener
 
 		MyDebug.Log("Rewarded Video opened");
     }
-    public void onRewardedVideoClosed(bool IsClosed)
+    public void onRewardedVideoClosed(bool finished)
     {
         MyDebug.Log("CLOSE REWARD");
-        if (!IsClosed)
+        if (!finished)
             GameResume();
     }
 
